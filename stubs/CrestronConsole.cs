@@ -1,13 +1,10 @@
-// Stand-in for the Crestron SDK's console and error log, which exist only on a control processor.
+// Stand-in for the Crestron SDK's console and error log, found only on a control processor.
 using System;
 using System.Collections.Generic;
 
 namespace Crestron.SimplSharp;
 
-public enum ConsoleAccessLevelEnum
-{
-    AccessAdministrator
-}
+public enum ConsoleAccessLevelEnum { AccessAdministrator }
 
 public static class CrestronConsole
 {
@@ -24,8 +21,7 @@ public static class CrestronConsole
 
     public static void PrintLine(string text) => Console.WriteLine(text);
 
-    // The processor's part: the first word of a typed line names the command, the rest goes to
-    // its handler; false when no command has that name.
+    // The processor's part: a typed line's first word names the command, the rest is its argument.
     public static bool RunCommand(string line)
     {
         var parts = line.Split(' ', 2);
